@@ -1,0 +1,21 @@
+using System;
+
+namespace RENVOTIX
+{
+	public class CService<T> : IService where T : CServiceFrontend
+	{
+		/// <summary>
+		/// Stores the factory that builds this service's frontend type.
+		/// </summary>
+		public CService(Func<CService<T>, T> cbNewFrontend)
+		{
+		}
+
+		public T Connect()
+		{
+			return default(T);
+		}
+
+		private Func<CService<T>, T> m_cbNewFrontend;
+	}
+}

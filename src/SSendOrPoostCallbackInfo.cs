@@ -1,0 +1,14 @@
+using System.Threading;
+
+namespace RENVOTIX
+{
+	/// <summary>
+	/// Holds the same callback and state pair that SynchronizationContext.Post takes.
+	/// </summary>
+	internal struct SSendOrPoostCallbackInfo
+	{
+		public SendOrPostCallback callback;
+
+		public object state;
+	}
+}
