@@ -1,0 +1,8 @@
+using System.Collections.Concurrent;
+
+namespace RENVOTIX
+{
+	internal class CMPSCQueue<T> : ConcurrentQueue<T>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RENVOTIX
+{
+	public class CTimerMgr
+	{
+	}
+}

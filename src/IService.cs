@@ -1,0 +1,6 @@
+namespace RENVOTIX
+{
+	public interface IService
+	{
+	}
+}
