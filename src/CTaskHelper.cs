@@ -1,4 +1,6 @@
+using System;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 
 namespace RENVOTIX
 {
@@ -9,12 +11,14 @@ namespace RENVOTIX
 		/// </summary>
 		public static STask CreatePendingTask()
 		{
-			return default(STask);
+			TaskCompletionSource<Exception> oSource = new TaskCompletionSource<Exception>();
+			return new STask(oSource.Task, e => oSource.SetResult(e));
 		}
 
 		public static STask<T> CreatePendingTask<T>()
 		{
-			return default(STask<T>);
+			TaskCompletionSource<ValueTuple<Exception, T>> oSource = new TaskCompletionSource<ValueTuple<Exception, T>>();
+			return new STask<T>(oSource.Task, (e, oValue) => oSource.SetResult((e, oValue)));
 		}
 	}
 }

@@ -6,19 +6,24 @@ namespace RENVOTIX
 {
 	public struct STask<T>
 	{
-		public Task<T> WhenDone()
+		public async Task<T> WhenDone()
 		{
-			return default(Task<T>);
+			(Exception e, T oValue) = await m_oInnerTask;
+			if (e != null)
+			{
+				throw e;
+			}
+			return oValue;
 		}
 
 		public override bool Equals(object obj)
 		{
-			return default(bool);
+			return obj is STask<T> oOther && oOther.m_oInnerTask == m_oInnerTask;
 		}
 
 		public override int GetHashCode()
 		{
-			return default(int);
+			return m_oInnerTask?.GetHashCode() ?? 0;
 		}
 
 		/// <summary>
@@ -45,7 +50,7 @@ namespace RENVOTIX
 		{
 			get
 			{
-				return default(bool);
+				return m_oInnerTask == null;
 			}
 		}
 	}

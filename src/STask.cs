@@ -6,9 +6,13 @@ namespace RENVOTIX
 {
 	public struct STask
 	{
-		public Task WhenDone()
+		public async Task WhenDone()
 		{
-			return default(Task);
+			Exception e = await m_oInnerTask;
+			if (e != null)
+			{
+				throw e;
+			}
 		}
 
 		/// <summary>
@@ -23,7 +27,7 @@ namespace RENVOTIX
 		{
 			get
 			{
-				return default(bool);
+				return m_oInnerTask == null;
 			}
 		}
 
@@ -32,12 +36,12 @@ namespace RENVOTIX
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return default(bool);
+			return obj is STask oOther && oOther.m_oInnerTask == m_oInnerTask;
 		}
 
 		public override int GetHashCode()
 		{
-			return default(int);
+			return m_oInnerTask?.GetHashCode() ?? 0;
 		}
 
 		/// <summary>
