@@ -1,4 +1,5 @@
 using System.Runtime;
+using System.Threading;
 
 namespace RENVOTIX
 {
@@ -9,10 +10,30 @@ namespace RENVOTIX
 		/// </summary>
 		public bool Wait(int dwMilliSeconds = -1)
 		{
-			return default(bool);
+			lock (m_oMonitorObject)
+			{
+				while (m_dwCount == 0)
+				{
+					if (!Monitor.Wait(m_oMonitorObject, dwMilliSeconds))
+					{
+						return false;
+					}
+				}
+				--m_dwCount;
+				return true;
+			}
 		}
 
-		private object m_oMonitorObject;
+		public void Wake()
+		{
+			lock (m_oMonitorObject)
+			{
+				++m_dwCount;
+				Monitor.Pulse(m_oMonitorObject);
+			}
+		}
+
+		private object m_oMonitorObject = new object();
 
 		private int m_dwCount;
 	}

@@ -4,13 +4,31 @@ namespace RENVOTIX
 {
 	internal class CMPSCSynchronizationContext : SynchronizationContext
 	{
+		internal CMPSCSynchronizationContext(CFutex oFutex)
+		{
+			m_oQueue = new CMPSCQueue<SSendOrPoostCallbackInfo>();
+			m_oFutex = oFutex;
+		}
+
+		public override void Post(SendOrPostCallback d, object state)
+		{
+			m_oQueue.Enqueue(new SSendOrPoostCallbackInfo { callback = d, state = state });
+			m_oFutex?.Wake();
+		}
+
 		/// <summary>
 		/// Drains queued callbacks and returns an int count; the -1 default is a sentinel for the
 		/// cap.
 		/// </summary>
 		public int Poll(int dwMaxCount = -1)
 		{
-			return default(int);
+			int dwCount = 0;
+			while (dwCount != dwMaxCount && m_oQueue.TryDequeue(out SSendOrPoostCallbackInfo oInfo))
+			{
+				oInfo.callback(oInfo.state);
+				++dwCount;
+			}
+			return dwCount;
 		}
 
 		/// <summary>

@@ -7,6 +7,18 @@ namespace RENVOTIX
 {
 	public class CRunner
 	{
+		public CRunner(string strName, CFutex oFutex = null, int dwExecTimerCountPerPoll = -1, int dwExecSyncContextCallbackCountPerPoll = -1)
+		{
+			Name = strName;
+			ExecTimerCountPerPoll = dwExecTimerCountPerPoll;
+			ExecSyncContextCallbackCountPerPoll = dwExecSyncContextCallbackCountPerPoll;
+			Context = new CMPSCSynchronizationContext(oFutex);
+			TimerMgr = new CTimerMgr();
+			m_oConnectedFrontends = new Dictionary<IService, CServiceFrontend>();
+			m_oPollInRunnerList = new List<IPollInRunner>();
+			Interlocked.Increment(ref m_dwRunnerCount);
+		}
+
 		/// <summary>
 		/// Reads a per-thread field, so each thread sees only the runner stored on it.
 		/// </summary>
@@ -14,7 +26,7 @@ namespace RENVOTIX
 		{
 			get
 			{
-				return null;
+				return m_oCurrent;
 			}
 		}
 
@@ -52,17 +64,52 @@ namespace RENVOTIX
 			private set;
 		}
 
+		public void AddPollInRunner(IPollInRunner oPollInRunner)
+		{
+			m_oPollInRunnerList.Add(oPollInRunner);
+		}
+
 		public void Poll()
 		{
+			CRunner oPrevRunner = m_oCurrent;
+			SynchronizationContext oPrevContext = SynchronizationContext.Current;
+			m_oCurrent = this;
+			SynchronizationContext.SetSynchronizationContext(Context);
+			try
+			{
+				_Poll();
+			}
+			finally
+			{
+				m_oCurrent = oPrevRunner;
+				SynchronizationContext.SetSynchronizationContext(oPrevContext);
+			}
 		}
 
 		private void _Poll()
 		{
+			m_dwTime = (uint)Environment.TickCount;
+			((CMPSCSynchronizationContext)Context).Poll(ExecSyncContextCallbackCountPerPoll);
+			TimerMgr.Poll(m_dwTime, ExecTimerCountPerPoll);
+			foreach (IPollInRunner oPollInRunner in m_oPollInRunnerList)
+			{
+				oPollInRunner.Poll();
+			}
+			if (!m_oUpdateEndTask.IsNull)
+			{
+				STask oUpdateEndTask = m_oUpdateEndTask;
+				m_oUpdateEndTask = default(STask);
+				oUpdateEndTask.Action(null);
+			}
 		}
 
 		public Task WaitForUpdate()
 		{
-			return default(Task);
+			if (m_oUpdateEndTask.IsNull)
+			{
+				m_oUpdateEndTask = CTaskHelper.CreatePendingTask();
+			}
+			return m_oUpdateEndTask.WhenDone();
 		}
 
 		internal FRONTEND Connect<FRONTEND>(CService<FRONTEND> oService, Func<CService<FRONTEND>, FRONTEND> cbNewFrontend) where FRONTEND : CServiceFrontend
