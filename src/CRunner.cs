@@ -114,7 +114,15 @@ namespace RENVOTIX
 
 		internal FRONTEND Connect<FRONTEND>(CService<FRONTEND> oService, Func<CService<FRONTEND>, FRONTEND> cbNewFrontend) where FRONTEND : CServiceFrontend
 		{
-			return null;
+			if (m_oConnectedFrontends.TryGetValue(oService, out CServiceFrontend oFrontend))
+			{
+				return (FRONTEND)oFrontend;
+			}
+			FRONTEND oNewFrontend = cbNewFrontend(oService);
+			oNewFrontend.m_oRunner = this;
+			m_oConnectedFrontends.Add(oService, oNewFrontend);
+			oNewFrontend.ExecAwake(oService);
+			return oNewFrontend;
 		}
 
 		/// <summary>

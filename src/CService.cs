@@ -9,11 +9,12 @@ namespace RENVOTIX
 		/// </summary>
 		public CService(Func<CService<T>, T> cbNewFrontend)
 		{
+			m_cbNewFrontend = cbNewFrontend;
 		}
 
 		public T Connect()
 		{
-			return default(T);
+			return CRunner.Current.Connect(this, m_cbNewFrontend);
 		}
 
 		private Func<CService<T>, T> m_cbNewFrontend;

@@ -4,6 +4,8 @@ namespace RENVOTIX
 	{
 		internal void ExecAwake(IService oService)
 		{
+			m_oService = oService;
+			_Awake();
 		}
 
 		/// <summary>
