@@ -10,10 +10,12 @@ namespace RENVOTIX
 		/// </summary>
 		public static void Print(ELogLevel eLogLevel, string strLog, ushort dwLoggerIndex = 0, [CallerFilePath] string strCallerFilePath = "", [CallerMemberName] string strCallerMemberName = "", [CallerLineNumber] int dwCallerLineNumber = 0)
 		{
+			m_oImpls[dwLoggerIndex].Print(eLogLevel, strLog, strCallerFilePath, strCallerMemberName, dwCallerLineNumber);
 		}
 
 		static CRunnerLogger()
 		{
+			m_oImpls = new CRunnerLoggerImpl[] { new CRunnerLoggerImpl(ELogLevel.Debug, true, new CConsoleLogPrinter()) };
 		}
 
 		/// <summary>
