@@ -6,13 +6,13 @@ namespace RENVOTIX
 	{
 		internal CMPSCSynchronizationContext(CFutex oFutex)
 		{
-			m_oQueue = new CMPSCQueue<SSendOrPoostCallbackInfo>();
+			m_oQueue = new CMPSCQueue<SSendOrPostCallbackInfo>();
 			m_oFutex = oFutex;
 		}
 
 		public override void Post(SendOrPostCallback d, object state)
 		{
-			m_oQueue.Enqueue(new SSendOrPoostCallbackInfo { callback = d, state = state });
+			m_oQueue.Enqueue(new SSendOrPostCallbackInfo { callback = d, state = state });
 			m_oFutex?.Wake();
 		}
 
@@ -23,7 +23,7 @@ namespace RENVOTIX
 		public int Poll(int dwMaxCount = -1)
 		{
 			int dwCount = 0;
-			while (dwCount != dwMaxCount && m_oQueue.TryDequeue(out SSendOrPoostCallbackInfo oInfo))
+			while (dwCount != dwMaxCount && m_oQueue.TryDequeue(out SSendOrPostCallbackInfo oInfo))
 			{
 				oInfo.callback(oInfo.state);
 				++dwCount;
@@ -34,7 +34,7 @@ namespace RENVOTIX
 		/// <summary>
 		/// Each entry keeps a callback with its state so it can run later on the polling thread.
 		/// </summary>
-		private CMPSCQueue<SSendOrPoostCallbackInfo> m_oQueue;
+		private CMPSCQueue<SSendOrPostCallbackInfo> m_oQueue;
 
 		private CFutex m_oFutex;
 	}

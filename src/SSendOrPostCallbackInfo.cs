@@ -5,7 +5,7 @@ namespace RENVOTIX
 	/// <summary>
 	/// Holds the same callback and state pair that SynchronizationContext.Post takes.
 	/// </summary>
-	internal struct SSendOrPoostCallbackInfo
+	internal struct SSendOrPostCallbackInfo
 	{
 		public SendOrPostCallback callback;
 
