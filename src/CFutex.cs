@@ -6,9 +6,9 @@ namespace RENVOTIX
 	public class CFutex
 	{
 		/// <summary>
-		/// A default of -1 matches Timeout.Infinite, the usual .NET "no time limit" value.
+		/// Waits for a wake, by default with no time limit; false when dwMilliSeconds pass first.
 		/// </summary>
-		public bool Wait(int dwMilliSeconds = -1)
+		public bool Wait(int dwMilliSeconds = Timeout.Infinite)
 		{
 			lock (m_oMonitorObject)
 			{
